@@ -26,14 +26,18 @@ public class DriveGameManager : MonoBehaviour
         PlayerCar.OnDamageListener += () => 
         { 
             damageSubject.OnNext(10);
-            // A hit costs two speed steps, floored at zero, and discards progress toward the next
-            // step.
+            // A hit costs two speed steps, floored at zero, slows the car to match, and discards
+            // progress toward the next step.
             speedInterface -= 2;
             if (speedInterface < 0)
             {
                 speedInterface = 0;
             }
             speedGauge = 0;
+            addSpeed = speedInterface * 0.05f;
+            _speedCtl.IndicatorChange(speedInterface);
+            nowSpeed = nativeSpeed + addSpeed;
+            speedReactiveProp.Value = addSpeed;
         };   
     }
     // Start is called before the first frame update

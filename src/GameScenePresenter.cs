@@ -12,6 +12,7 @@ public class GameScenePresenter : MonoBehaviour
     Status _gameStatus = new Status();
 
     float primaryDist;
+    bool isFinished;
     private void Start()
     {
         Init();
@@ -162,6 +163,12 @@ public class GameScenePresenter : MonoBehaviour
     //終了条件は「距離達成」または「耐久度切れ」
     void FinishGame(bool isClear)
     {
+        // The first result stands; later frames and hits change nothing.
+        if(isFinished)
+        {
+            return;
+        }
+        isFinished = true;
         _driveGameManager.SceneChange(isClear);
     }
 

@@ -166,6 +166,8 @@ public class JobTests
         Run("wait 20", "slide Handle 0.1", "wait 1", "release Handle 0 0");
         Assert.Contains("Vector1_e969=1", Part<RawImage>("FrontView").material.ToString());
         Assert.Equal(2, Hidden("Endu"));
+        Assert.Equal("speedOff", Material("Speed1"));
+        Assert.Equal(0.4f, RoadStep(), 3);
 
         Run("wait 10");
         Assert.InRange(X("Car"), 5.6f, 5.8f);
@@ -202,6 +204,10 @@ public class JobTests
             Assert.Equal("bar", Part<Image>("Dist" + (bars + 1)).sprite.name);
             Assert.Equal(bars == 6 ? "Modal_success" : null, Part<Animator>("Modal").state);
         }
+        // Hits after the success leave its result.
+        Enumerable.Range(0, 9).ToList().ForEach(_ => Part<CarController>("Car").DamageEffect(true));
+        Assert.Equal(6, Hidden("Endu"));
+        Assert.Equal("Modal_success", Part<Animator>("Modal").state);
     }
 
     [Fact]
