@@ -98,6 +98,6 @@ public class SpeedController : MonoBehaviour
 
     public void GaugeChange(int g)
     {
-        _gauge.value = (float) g;
+        _gauge.value = g;
     }
 }
