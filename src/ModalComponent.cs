@@ -10,7 +10,7 @@ public class ModalComponent : MonoBehaviour
     void Start()
     {
         // Must run before SuccessAnim or FailAnim are called, or animator is still null.
-        animator = gameObject.gameObject.transform.GetComponent<Animator>();
+        animator = gameObject.transform.GetComponent<Animator>();
     }
 
     public void SuccessAnim()

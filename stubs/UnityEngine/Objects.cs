@@ -39,7 +39,6 @@ namespace UnityEngine
 
         public bool activeSelf { get; internal set; } = true;
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
 
         public T AddComponent<T>() where T : Component, new()
         {
