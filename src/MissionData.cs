@@ -62,7 +62,7 @@ public class MissionData
 
     /// <summary>
     /// Endurance is lost per hit; it is stored under FRAGILITY and starts at 100, so Delivery_bills
-    /// fails after 6 hits (6 * 18 = 108).
+    /// fails after 5 hits (100 - 5 * 18 = 10, at or below the fail line of 16).
     /// </summary>
     public int GetDamageDecline(MissionName name)
     {
