@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/JOBS.md, then the rules they rest on: the scenes of the example, driven
+// One test a job of the game, then the rules they rest on: the scenes of the example, driven
 // by its typed commands. The engine stand-in is one player loop, so the tests run one at a time.
 public class JobTests
 {
